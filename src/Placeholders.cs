@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+namespace SceneryProfiler
+{
+    public enum EditMode { nouveau, edit }
+    public class ProfileScreen : Form { public ProfileScreen(EditMode m, int s, int p) { } }
+    public class OptionsForm : Form { }
+    public class About : Form { }
+    public class GroupName : Form { public TextBox txtGroupName = new TextBox(); }
+    public class Backups { public bool BackupNow() { return true; } }
+    public class Restore : Form { }
+    public class CheckAndRepair : Form { }
+    public class SimPath : Form { }
+    public class DownloadedVersionInfo { public bool error; public string installerUrl; public System.Version latestVersion; }
+    public class DownloadInstallerInfo { public bool error; public string path; }
+}
