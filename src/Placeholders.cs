@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 namespace SceneryProfiler
 {
-    public enum EditMode { nouveau, edit }
-    public class ProfileScreen : Form { public ProfileScreen(EditMode m, int s, int p) { } }
     public class OptionsForm : Form { }
     public class About : Form { }
     public class GroupName : Form { public TextBox txtGroupName = new TextBox(); }

@@ -152,7 +152,7 @@ namespace SceneryProfiler
                                     // with a non-zero id.
                                     cx.Parameters.Add("SceneryGroupId", DbType.Int32).Value = this.SceneryGroupID;
                                     cx.Parameters.Add("title", DbType.String).Value = i.Title;
-                                    cx.Parameters.Add("parentitem", DbType.String).Value = i.parentItem;
+                                    cx.Parameters.Add("parentItem", DbType.String).Value = i.parentItem;
                                     db.ExecuteNonQuery(cx);
                                 }
                                 // One stored item is enough to make the result true. An empty

@@ -1,10 +1,13 @@
 // Stand-in for the Prepar3D flight simulator, which can't be had here. Build it with
-//   mcs -r:System.Windows.Forms -out:stubs/Prepar3D/prepar3d.exe stubs/Prepar3D/Prepar3D.cs
+//   mcs -r:System.Windows.Forms -r:System.Drawing -out:stubs/Prepar3D/prepar3d.exe stubs/Prepar3D/Prepar3D.cs
 // When started, it registers its own folder as the AppPath of Prepar3D v3 and v4 under
 // HKEY_CURRENT_USER, as an installed simulator would, and lays out, unless they exist, a sample
 // scenery.cfg where Scenery Profiler looks for it, and an add-ons.cfg naming a sample add-on folder
 // whose add-on.xml has a Scenery component. Then it shows a window and runs until closed.
+// Under Mono a program is named after the runtime (mono-sgen), so it first starts itself again under
+// a copy of the runtime named Prepar3D, the name that the simulator's own process has.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -74,6 +77,16 @@ Required=FALSE
     [STAThread]
     static void Main()
     {
+        if (Environment.GetEnvironmentVariable("PREPAR3D_STANDIN") == null)
+        {
+            string runtime = Path.Combine(Path.GetTempPath(), "Prepar3D");
+            if (!File.Exists(runtime))
+                File.Copy("/proc/self/exe", runtime);
+            var start = new ProcessStartInfo(runtime, "\"" + typeof(Prepar3D).Assembly.Location + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["PREPAR3D_STANDIN"] = "1";
+            Process.Start(start);
+            return;
+        }
         string folder = AppDomain.CurrentDomain.BaseDirectory;
         string addOnFolder = Path.Combine(folder, "Sample Airport Pack");
         WriteUnlessExists(Path.Combine(addOnFolder, "add-on.xml"), AddOnXml);
@@ -87,7 +100,7 @@ Required=FALSE
             WriteUnlessExists(Path.Combine(roaming, "Lockheed Martin", "Prepar3D " + version.ToUpper(), "add-ons.cfg"),
                 "[Package.0]\nPATH=" + addOnFolder + "\nTITLE=Sample Airport Pack\nACTIVE=true\nREQUIRED=false\n");
         }
-        Application.Run(new Form { Text = "Prepar3D (stand-in)" });
+        Application.Run(new Form { Text = "Prepar3D (stand-in)", StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(700, 500) });
     }
 
     static void WriteUnlessExists(string path, string content)
