@@ -116,6 +116,7 @@ namespace SceneryProfiler
             this.treeView1.Name = "treeView1";
             this.helpProvider1.SetShowHelp(this.treeView1, ((bool)(resources.GetObject("treeView1.ShowHelp"))));
             this.toolTip1.SetToolTip(this.treeView1, resources.GetString("treeView1.ToolTip"));
+            this.treeView1.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterCheck);
             // 
             // treeView2
             // 
@@ -127,6 +128,7 @@ namespace SceneryProfiler
             this.treeView2.Name = "treeView2";
             this.helpProvider1.SetShowHelp(this.treeView2, ((bool)(resources.GetObject("treeView2.ShowHelp"))));
             this.toolTip1.SetToolTip(this.treeView2, resources.GetString("treeView2.ToolTip"));
+            this.treeView2.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView2_AfterCheck);
             // 
             // btnOk
             // 

@@ -233,7 +233,7 @@ namespace SceneryProfiler
                 TreeNode[] txt = treeView1.Nodes.Find(group.Title, true);
                 if (txt.Length > 0)
                 {
-                    treeView1.Nodes.Remove(txt[0]);
+                    txt[0].Remove();
                 }
             }
         }
@@ -275,7 +275,7 @@ namespace SceneryProfiler
                 TreeNode[] nodes = treeView1.Nodes.Find(group.Title, true);
                 if (nodes.Length > 0)
                 {
-                    treeView1.Nodes.Remove(nodes[0]);
+                    nodes[0].Remove();
                 }
             }
             treeView1.ExpandAll();

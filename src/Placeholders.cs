@@ -3,7 +3,6 @@ namespace SceneryProfiler
 {
     public class OptionsForm : Form { }
     public class About : Form { }
-    public class GroupName : Form { public TextBox txtGroupName = new TextBox(); }
     public class Backups { public bool BackupNow() { return true; } }
     public class Restore : Form { }
     public class CheckAndRepair : Form { }

@@ -95,11 +95,17 @@ namespace SceneryProfiler.Tests
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
         }
 
+        protected static List<string> Answering(Action action, params DialogResult[] answers)
+        {
+            return Answering(action, null, answers);
+        }
+
         /// <summary>
         /// Answers every modal window that opens while action runs (message boxes and dialogs)
-        /// with the next of the given answers, and returns the windows' texts.
+        /// with the next of the given answers, after fill has filled it in, and returns the
+        /// windows' texts.
         /// </summary>
-        protected static List<string> Answering(Action action, params DialogResult[] answers)
+        protected static List<string> Answering(Action action, Action<Form> fill, params DialogResult[] answers)
         {
             var seen = new List<string>();
             var queue = new Queue<DialogResult>(answers);
@@ -111,6 +117,7 @@ namespace SceneryProfiler.Tests
                     if (form.Modal && queue.Count > 0)
                     {
                         seen.Add(form.Text + ": " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                        fill?.Invoke(form);
                         form.DialogResult = queue.Dequeue();
                     }
                 }
