@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 namespace SceneryProfiler
 {
-    public class OptionsForm : Form { }
-    public class About : Form { }
     public class Backups { public bool BackupNow() { return true; } }
     public class Restore : Form { }
     public class CheckAndRepair : Form { }
