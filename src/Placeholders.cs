@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 namespace SceneryProfiler
 {
-    public class Backups { public bool BackupNow() { return true; } }
-    public class Restore : Form { }
     public class CheckAndRepair : Form { }
     public class SimPath : Form { }
     public class DownloadedVersionInfo { public bool error; public string installerUrl; public System.Version latestVersion; }

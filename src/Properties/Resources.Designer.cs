@@ -37,5 +37,6 @@ namespace SceneryProfiler.Properties
         internal static string BackupTitle => ResourceManager.GetString("BackupTitle", Culture);
         internal static string GroupDeletion => ResourceManager.GetString("GroupDeletion", Culture);
         internal static string Warning => ResourceManager.GetString("Warning", Culture);
+        internal static string RestoreSuccess => ResourceManager.GetString("RestoreSuccess", Culture);
     }
 }
