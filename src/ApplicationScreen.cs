@@ -671,7 +671,10 @@ namespace SceneryProfiler
 	    private void setSimulatorsPathToolStripMenuItem_Click(object sender, EventArgs e)
 	    {
             SimPath simpath = new SimPath();
-            simpath.ShowDialog();
+            if (simpath.ShowDialog() == DialogResult.OK)
+            {
+                this.LoadInitialList();
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 namespace SceneryProfiler
 {
-    public class CheckAndRepair : Form { }
-    public class SimPath : Form { }
     public class DownloadedVersionInfo { public bool error; public string installerUrl; public System.Version latestVersion; }
     public class DownloadInstallerInfo { public bool error; public string path; }
 }

@@ -38,5 +38,11 @@ namespace SceneryProfiler.Properties
         internal static string GroupDeletion => ResourceManager.GetString("GroupDeletion", Culture);
         internal static string Warning => ResourceManager.GetString("Warning", Culture);
         internal static string RestoreSuccess => ResourceManager.GetString("RestoreSuccess", Culture);
+        internal static string CheckOk => ResourceManager.GetString("CheckOk", Culture);
+        internal static string CheckIntegrity => ResourceManager.GetString("CheckIntegrity", Culture);
+        internal static string CheckTableMissing => ResourceManager.GetString("CheckTableMissing", Culture);
+        internal static string CheckOptionsMissing => ResourceManager.GetString("CheckOptionsMissing", Culture);
+        internal static string CheckOrphanProfileItems => ResourceManager.GetString("CheckOrphanProfileItems", Culture);
+        internal static string CheckOrphanGroupItems => ResourceManager.GetString("CheckOrphanGroupItems", Culture);
     }
 }
