@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.SQLite;
 using System.IO;
 using System.Reflection;
@@ -15,7 +16,9 @@ namespace SceneryProfiler
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Start();
-            Application.Run(new ApplicationScreen());
+            ApplicationScreen screen = new ApplicationScreen();
+            screen.Shown += (sender, e) => new UpdateChecker(screen, ConfigurationManager.AppSettings["UpdateUrl"]).Start();
+            Application.Run(screen);
             Log.CloseAndFlush();
         }
 

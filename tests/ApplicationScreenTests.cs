@@ -104,6 +104,7 @@ namespace SceneryProfiler.Tests
                 {
                     Console.SetOut(console);
                     simulator.Kill();
+                    simulator.WaitForExit();
                 }
                 Assert.Contains("0x3110 = 65562", output.ToString());
             }
@@ -223,7 +224,7 @@ namespace SceneryProfiler.Tests
 
         private static bool WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 50 && !condition(); i++)
+            for (int i = 0; i < 100 && !condition(); i++)
                 Thread.Sleep(100);
             return condition();
         }

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SceneryProfiler.Tests
+{
+    public class UpdateCheckerTests : TestBase
+    {
+        private string VersionFile(Version version)
+        {
+            string installer = Path.Combine(Folder, "Setup.exe");
+            File.WriteAllText(installer, "installer");
+            string path = Path.Combine(Folder, "version.txt");
+            File.WriteAllText(path, version + "\n" + new Uri(installer).AbsoluteUri + "\n");
+            return new Uri(path).AbsoluteUri;
+        }
+
+        private static System.Collections.Generic.List<string> Check(string url, params DialogResult[] answers)
+        {
+            using (var screen = new ApplicationScreen())
+            {
+                screen.Show();
+                return Answering(() => new UpdateChecker(screen, url).Run(), answers);
+            }
+        }
+
+        [Fact]
+        public void ANewerVersionAsksThenDownloadsTheInstaller()
+        {
+            var asked = Check(VersionFile(new Version(99, 0)), DialogResult.Yes, DialogResult.No);
+            Assert.Equal(2, asked.Count);
+            Assert.All(asked, title => Assert.StartsWith(Properties.Resources.CheckUpdate, title));
+        }
+
+        [Fact]
+        public void TheSameVersionAsksNothing()
+        {
+            Assert.Empty(Check(VersionFile(typeof(UpdateChecker).Assembly.GetName().Version), DialogResult.Yes));
+        }
+
+        [Fact]
+        public void AnUnreadableVersionFileIsAnErrorAndAsksNothing()
+        {
+            string missing = new Uri(Path.Combine(Folder, "missing.txt")).AbsoluteUri;
+            Assert.True(UpdateChecker.ReadVersion(missing).error);
+            File.WriteAllText(Path.Combine(Folder, "missing.txt"), "not a version");
+            Assert.True(UpdateChecker.ReadVersion(missing).error);
+            Assert.Empty(Check(missing, DialogResult.Yes));
+        }
+
+        [Fact]
+        public void TheInstallerIsDownloadedToATemporaryFile()
+        {
+            DownloadedVersionInfo info = UpdateChecker.ReadVersion(VersionFile(new Version(99, 0)));
+            DownloadInstallerInfo installer = UpdateChecker.DownloadInstaller(info.installerUrl);
+            Assert.False(installer.error);
+            Assert.Equal("installer", File.ReadAllText(installer.path));
+            Assert.True(UpdateChecker.DownloadInstaller(info.installerUrl + ".missing").error);
+        }
+    }
+}
