@@ -39,7 +39,7 @@ namespace SceneryProfiler.Tests
             using (var restore = new Restore())
             {
                 restore.Show();
-                Assert.Equal(1, Field<ListBox>(restore, "listBackups").Items.Count);
+                Assert.Single(Field<ListBox>(restore, "listBackups").Items);
                 var said = Answering(() => Field<Button>(restore, "btnRestore").PerformClick(), DialogResult.OK);
                 Assert.StartsWith(Properties.Resources.BackupTitle, said.Single());
             }

@@ -91,7 +91,7 @@ namespace SceneryProfiler.Tests
             using (var screen = Open(3))
             {
                 Answering(() => Field<Button>(screen, "btnDeleteGroup").PerformClick(), DialogResult.OK);
-                Assert.Equal(0, Field<ListBox>(screen, "groupListBox").Items.Count);
+                Assert.Empty(Field<ListBox>(screen, "groupListBox").Items);
             }
             Assert.Empty(new SceneryGroupList(3));
             Assert.Empty(new SceneryItemGroup(id).Items);
