@@ -46,7 +46,7 @@ namespace SceneryProfiler
 	{
 		public static string ApplicationDBPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SceneryProfiler", "SceneryProfiler.db");
 		public static string dbPassword = string.Empty;
-		public static SimulatorList Simulators = new SimulatorList();
+		public static SimulatorList Simulators;
 		public static int currentSimID;
 		public static bool isSimRunning;
 		public static bool hasAddOnChanged;
