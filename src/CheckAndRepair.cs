@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SceneryProfiler.Properties;
@@ -41,10 +39,7 @@ namespace SceneryProfiler
                 while (reader.Read())
                     tables.Add(reader.GetString(0).ToLower());
             }
-            string schema;
-            using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("SceneryProfiler.schema.sql")))
-                schema = reader.ReadToEnd();
-            List<string> missing = Regex.Matches(schema, @"CREATE TABLE IF NOT EXISTS (\w+)").Cast<Match>()
+            List<string> missing = Regex.Matches(Program.Schema(), @"CREATE TABLE IF NOT EXISTS (\w+)").Cast<Match>()
                 .Select(m => m.Groups[1].Value).Where(t => !tables.Contains(t.ToLower())).ToList();
             found.AddRange(missing.Select(t => string.Format(Resources.CheckTableMissing, t)));
 

@@ -54,11 +54,20 @@ namespace SceneryProfiler
         /// </summary>
         internal static void CreateDatabase()
         {
-            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("SceneryProfiler.schema.sql"))
-            using (StreamReader reader = new StreamReader(stream))
-            using (SQLiteCommand command = new SQLiteCommand(reader.ReadToEnd()))
+            using (SQLiteCommand command = new SQLiteCommand(Schema()))
             {
                 new SQLiteDatabase(Global.ApplicationDBPath).ExecuteNonQuery(command);
+            }
+        }
+
+        /// <summary>
+        /// The schema shipped in the program.
+        /// </summary>
+        internal static string Schema()
+        {
+            using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("SceneryProfiler.schema.sql")))
+            {
+                return reader.ReadToEnd();
             }
         }
     }
