@@ -20,7 +20,7 @@ namespace SceneryProfiler
         public CheckAndRepair()
         {
             InitializeComponent();
-            ShowFindings(Check());
+            CheckNow(() => { });
         }
 
         /// <summary>
@@ -88,9 +88,18 @@ namespace SceneryProfiler
 
         private void btnRepair_Click(object sender, EventArgs e)
         {
+            CheckNow(Repair);
+        }
+
+        /// <summary>
+        /// Runs first, then the check; what SQLite reports on the way (a file that is not a
+        /// database, say) is shown as what was found.
+        /// </summary>
+        private void CheckNow(Action first)
+        {
             try
             {
-                Repair();
+                first();
                 ShowFindings(Check());
             }
             catch (Exception ex)

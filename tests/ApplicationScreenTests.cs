@@ -42,7 +42,11 @@ namespace SceneryProfiler.Tests
         [Fact]
         public void StartDetectsSimulatorsOnFirstRunThenReadsThemFromTheDatabase()
         {
-            const string key = @"Software\Lockheed Martin\Prepar3d v5";
+            const string company = @"Software\Lockheed Martin", key = company + @"\Prepar3d v5";
+            // The first key that this test creates, removed afterwards with what it holds.
+            string created;
+            using (RegistryKey existing = Registry.CurrentUser.OpenSubKey(company))
+                created = existing == null ? company : key;
             using (RegistryKey simKey = Registry.CurrentUser.CreateSubKey(key))
                 simKey.SetValue("AppPath", Folder + Path.DirectorySeparatorChar);
             try
@@ -51,7 +55,7 @@ namespace SceneryProfiler.Tests
             }
             finally
             {
-                Registry.CurrentUser.DeleteSubKeyTree(key);
+                Registry.CurrentUser.DeleteSubKeyTree(created);
             }
             Assert.False(new Options().firstRun);
 
@@ -116,25 +120,35 @@ namespace SceneryProfiler.Tests
         [Fact]
         public void ApplyingAskToRestartPrepar3DV4AndStartsItAgain()
         {
+            NoSimulatorRuns();
             string marker = Path.Combine(Folder, "started");
             AddSimulator(6, Script("touch '" + marker + "'"));
             SaveProfile(6, "Europe", "Airport EGLL");
             Process simulator = FakeSimulator();
-            using (var screen = Open())
+            try
             {
-                DoubleClick(screen, "Lockheed Martin Prepar3D v4");
-                Select(screen, "Europe");
-                var asked = Answering(() => Field<ToolStripMenuItem>(screen, "applyThisProfileToolStripMenuItem").PerformClick(), DialogResult.Yes, DialogResult.Yes);
-                Assert.Equal(2, asked.Count);
-                Assert.StartsWith(Properties.Resources.SimulatorRunning, asked[1]);
+                using (var screen = Open())
+                {
+                    DoubleClick(screen, "Lockheed Martin Prepar3D v4");
+                    Select(screen, "Europe");
+                    var asked = Answering(() => Field<ToolStripMenuItem>(screen, "applyThisProfileToolStripMenuItem").PerformClick(), DialogResult.Yes, DialogResult.Yes);
+                    Assert.Equal(2, asked.Count);
+                    Assert.StartsWith(Properties.Resources.SimulatorRunning, asked[1]);
+                }
+                Assert.True(simulator.WaitForExit(5000));
             }
-            Assert.True(simulator.WaitForExit(5000));
+            finally
+            {
+                if (!simulator.HasExited)
+                    simulator.Kill();
+            }
             Assert.True(WaitFor(() => File.Exists(marker)));
         }
 
         [Fact]
         public void ApplyingLaunchesTheSimulatorWhenItIsNotRunning()
         {
+            NoSimulatorRuns();
             string marker = Path.Combine(Folder, "started");
             AddSimulator(3, Script("touch '" + marker + "'"));
             SaveProfile(3, "Europe", "Airport EGLL");
@@ -196,11 +210,28 @@ namespace SceneryProfiler.Tests
         {
             using (var screen = Open())
             {
+                bool ended = true;
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => { timer.Stop(); Field<ToolStripMenuItem>(screen, "quitToolStripMenuItem").PerformClick(); };
+                var giveUp = new System.Windows.Forms.Timer { Interval = 5000 };
+                giveUp.Tick += (s, e) => { giveUp.Stop(); ended = false; Application.ExitThread(); };
                 timer.Start();
+                giveUp.Start();
                 Application.Run(screen);
+                timer.Dispose();
+                giveUp.Dispose();
+                Assert.True(ended, "Quit did not end the window's loop");
             }
+        }
+
+        /// <summary>
+        /// The program acts on any process named as a simulator: a test that needs none fails at
+        /// once when one runs, rather than closing it or waiting for an answer.
+        /// </summary>
+        private static void NoSimulatorRuns()
+        {
+            string[] running = Process.GetProcessesByName("Prepar3D").Concat(Process.GetProcessesByName("fsx")).Select(p => p.ProcessName + " " + p.Id).ToArray();
+            Assert.True(running.Length == 0, "Stop the simulator before running the tests: " + string.Join(", ", running));
         }
 
         /// <summary>

@@ -51,7 +51,9 @@ namespace SceneryProfiler.Tests
                 "[Package.1]\nPATH=" + AddOn("other", "Other Pack", "Scenery") + "\nTITLE=other\nACTIVE=true\nREQUIRED=false\n\n" +
                 "[Package.2]\nPATH=" + AddOn("gauges", "Gauge Pack", "Gauges") + "\nTITLE=gauges\nACTIVE=true\nREQUIRED=false\n");
 
-            Assert.Contains(new SceneryItems(6), i => i.isAddOn && i.Title == "Wanted Pack");
+            var listed = new SceneryItems();
+            listed.getSceneryCfgContent(SceneryPath, 6);
+            Assert.Contains(listed, i => i.isAddOn && i.Title == "Wanted Pack");
             Assert.True(Apply(6, "Wanted Pack"));
 
             var packages = new IniParser.FileIniDataParser().ReadFile(addOnsCfg).Sections;

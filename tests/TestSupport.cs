@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SceneryProfiler;
 using Xunit;
@@ -26,6 +28,10 @@ namespace SceneryProfiler.Tests
 
         protected readonly string Folder;
         protected readonly string SceneryPath;
+        private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        private readonly CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+        private readonly string configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 
         protected TestBase()
         {
@@ -44,6 +50,10 @@ namespace SceneryProfiler.Tests
         public virtual void Dispose()
         {
             FSUIPC.FSUIPCConnection.Close();
+            Thread.CurrentThread.CurrentCulture = culture;
+            Thread.CurrentThread.CurrentUICulture = uiCulture;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
@@ -109,7 +119,7 @@ namespace SceneryProfiler.Tests
         {
             var seen = new List<string>();
             var queue = new Queue<DialogResult>(answers);
-            var timer = new Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())

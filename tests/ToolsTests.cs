@@ -1,4 +1,5 @@
 using System.Data.SQLite;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -57,6 +58,19 @@ namespace SceneryProfiler.Tests
             Assert.Empty(new ProfileItems(gone));
             Assert.True(new SceneryItemGroup { simulatorID = 3, Title = "Airports" }.Save());
             Assert.Single(new SceneryGroupList(3));
+        }
+
+        [Fact]
+        public void AFileThatIsNotADatabaseIsReportedByCheckAndRepair()
+        {
+            File.WriteAllBytes(Global.ApplicationDBPath, Enumerable.Range(0, 4096).Select(i => (byte)(i * 7 + 3)).ToArray());
+            using (var form = new CheckAndRepair())
+            {
+                form.Show();
+                Assert.Contains("not a database", Field<TextBox>(form, "txtReport").Text);
+                Field<Button>(form, "btnRepair").PerformClick();
+                Assert.Contains("not a database", Field<TextBox>(form, "txtReport").Text);
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,6 +8,22 @@ namespace SceneryProfiler.Tests
 {
     public class UpdateCheckerTests : TestBase
     {
+        private readonly string[] tempFolders = Directory.GetDirectories(Path.GetTempPath());
+
+        /// <summary>
+        /// Removes the folders that the downloads made under the temporary folder, each named by a
+        /// Guid and holding at most the installer.
+        /// </summary>
+        public override void Dispose()
+        {
+            foreach (string folder in Directory.GetDirectories(Path.GetTempPath()).Except(tempFolders))
+            {
+                if (Guid.TryParseExact(Path.GetFileName(folder), "N", out _) && Directory.GetFiles(folder).All(f => Path.GetFileName(f).StartsWith("Setup.exe")))
+                    Directory.Delete(folder, true);
+            }
+            base.Dispose();
+        }
+
         private string VersionFile(Version version)
         {
             string installer = Path.Combine(Folder, "Setup.exe");
@@ -36,7 +53,10 @@ namespace SceneryProfiler.Tests
         [Fact]
         public void TheSameVersionAsksNothing()
         {
-            Assert.Empty(Check(VersionFile(typeof(UpdateChecker).Assembly.GetName().Version), DialogResult.Yes));
+            Version current = typeof(UpdateChecker).Assembly.GetName().Version;
+            string url = VersionFile(current);
+            Assert.Equal(current, UpdateChecker.ReadVersion(url).latestVersion);
+            Assert.Empty(Check(url, DialogResult.Yes));
         }
 
         [Fact]

@@ -84,7 +84,8 @@ Required=FALSE
                 File.Copy("/proc/self/exe", runtime);
             var start = new ProcessStartInfo(runtime, "\"" + typeof(Prepar3D).Assembly.Location + "\"") { UseShellExecute = false };
             start.EnvironmentVariables["PREPAR3D_STANDIN"] = "1";
-            Process.Start(start);
+            // Waiting keeps the display that xvfb-run gave this process while the simulator runs.
+            Process.Start(start).WaitForExit();
             return;
         }
         string folder = AppDomain.CurrentDomain.BaseDirectory;
