@@ -67,9 +67,9 @@ namespace SceneryProfiler.Tests
             using (var form = new CheckAndRepair())
             {
                 form.Show();
-                Assert.Contains("not a database", Field<TextBox>(form, "txtReport").Text);
+                Assert.Contains(Report(form), line => line.Contains("not a database"));
                 Field<Button>(form, "btnRepair").PerformClick();
-                Assert.Contains("not a database", Field<TextBox>(form, "txtReport").Text);
+                Assert.Contains(Report(form), line => line.Contains("not a database"));
             }
         }
 
