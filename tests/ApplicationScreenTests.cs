@@ -206,6 +206,17 @@ namespace SceneryProfiler.Tests
         }
 
         [Fact]
+        public void HelpNamesAFileBesideTheProgramInEachLanguage()
+        {
+            foreach (string culture in new[] { "en-US", "fr-FR" })
+            {
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                using (var screen = Open())
+                    Assert.True(File.Exists(HTMLHelpClass.HelpNamespace), HTMLHelpClass.HelpNamespace + " is missing");
+            }
+        }
+
+        [Fact]
         public void QuitEndsTheProgram()
         {
             using (var screen = Open())
