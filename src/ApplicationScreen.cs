@@ -407,8 +407,10 @@ namespace SceneryProfiler
 					}
 
 				}
-				catch (Exception)
-				{ }
+				catch (Exception ex)
+				{
+					Serilog.Log.Error(ex.ToString());
+				}
 			}
 			catch (Exception ex)
 			{

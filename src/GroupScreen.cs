@@ -54,13 +54,13 @@ namespace SceneryProfiler
                 comboSims.DisplayMember = "Value";
                 comboSims.ValueMember = "Key";
                 try {
-                    // First throws when no simulator has this id. The empty catch then leaves the
-                    // combo on its default selection without loading groups.
-                    comboSims.SelectedIndex = sims.IndexOf(sims.First(s => s.id == simID));
+                    // First throws when no simulator has this id. The catch then logs it and leaves
+                    // the combo on its default selection without loading groups.
+                    comboSims.SelectedIndex = Sims.IndexOf(bindData.First(s => s.Key == simID));
                     // Binding the DataSource already selects index 0, so setting the same index
                     // raises no event. This call makes sure groups and trees load in that case.
                     this.comboSims_SelectedIndexChanged(this, new EventArgs());
-               } catch(Exception) { }
+               } catch(Exception ex) { Serilog.Log.Error(ex.ToString()); }
             }
         }
 
@@ -437,14 +437,16 @@ namespace SceneryProfiler
         {
             if (((TreeView)treeView2).Nodes.Count == 0)
                 return;
-            foreach (TreeNode treeNode in ((TreeView)treeView2).Nodes)
+            // A copy is enumerated, since RemoveFromSelection removes checked parents from the tree.
+            foreach (TreeNode treeNode in ((TreeView)treeView2).Nodes.Cast<TreeNode>().ToList())
             {
                 if (treeNode.Checked || hasCheckedNodes(treeNode))
                 {
                     RemoveFromSelection(treeNode, treeView1.Nodes);
                 }
             }
-            if (((TreeView)treeView2).Nodes[0].Nodes.Count == 0)
+            // The tree is cleared only once no parent has items left.
+            if (!((TreeView)treeView2).Nodes.Cast<TreeNode>().Any(n => n.Nodes.Count > 0))
             {
                 ((TreeView)treeView2).Nodes.Clear();
             }
@@ -475,9 +477,11 @@ namespace SceneryProfiler
                         sceneryItemGroup.Items.Add(sceneryItemGroupItem);
                     }
                 }
-                // The group row is written before its items.
-                sceneryItemGroup.Save();
-                sceneryItemGroup.SaveItems();
+                // The group row is written before its items, which are written only if it was.
+                if (sceneryItemGroup.Save())
+                {
+                    sceneryItemGroup.SaveItems();
+                }
             }
             this.Close();
         }

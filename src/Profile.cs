@@ -141,6 +141,7 @@ namespace SceneryProfiler
                     catch (Exception sqlexc)
                     {
                         Serilog.Log.Error(sqlexc.ToString());
+                        return false;
                     }
                 }
                 else
@@ -171,10 +172,9 @@ namespace SceneryProfiler
                     catch (Exception sqlexc)
                     {
                         Serilog.Log.Error(sqlexc.ToString());
+                        return false;
                     }
                 }
-                // Inner failures are caught and logged above, so true is returned even when no row
-                // was written.
                 return true;
             }
             catch (Exception exc)
@@ -209,6 +209,7 @@ namespace SceneryProfiler
                         m_dbCmd.ExecuteNonQuery();
                     }
                 }
+                success = true;
             }
             catch (Exception sqlexc)
             {

@@ -113,10 +113,14 @@ namespace SceneryProfiler
                             // gives 25. The caller sets Maximum, and this loop steps by one per
                             // item.
                             int percent = (int)(((double)progress.Value / (double)progress.Maximum) * 100);
-                            progress.ProgressBar.CreateGraphics().DrawString(percent.ToString() + "%",
-                                new Font("Arial", (float)8.25, FontStyle.Regular),
-                                Brushes.Black,
-                                new PointF(progress.Width / 2 - 10, progress.Height / 2 - 7));
+                            using (Graphics graphics = progress.ProgressBar.CreateGraphics())
+                            using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                            {
+                                graphics.DrawString(percent.ToString() + "%",
+                                    font,
+                                    Brushes.Black,
+                                    new PointF(progress.Width / 2 - 10, progress.Height / 2 - 7));
+                            }
                         }
                         catch (Exception exc)
                         {

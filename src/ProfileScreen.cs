@@ -100,7 +100,11 @@ namespace SceneryProfiler
         private void btnOk_Click(object sender, EventArgs e)
         {
             profile.name = txtName.Text;
-            profile.Save();
+            // Without a stored profile its items would go under profileID 0, so the dialog stays.
+            if (!profile.Save())
+            {
+                return;
+            }
 
             ProfileItems items = new ProfileItems();
             foreach (TreeNode group in treeView1.Nodes)

@@ -16,7 +16,7 @@ namespace SceneryProfiler
             try
             {
                 // Opening the registry key
-                RegistryKey rk = Registry.CurrentUser.OpenSubKey(key);
+                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(key))
                 // If key is valid
                 if (rk != null)
                 {
@@ -51,7 +51,7 @@ namespace SceneryProfiler
             try
             {
                 // Opening the registry key
-                RegistryKey rk = root.OpenSubKey(key);
+                using (RegistryKey rk = root.OpenSubKey(key))
                 // If key is valid
                 if (rk != null)
                 {

@@ -120,6 +120,7 @@ namespace SceneryProfiler
         public bool SaveItems()
         {
             bool result = false;
+            bool failed = false;
             try
             {
                 SQLiteDatabase db = new SQLiteDatabase(Global.ApplicationDBPath);
@@ -155,14 +156,15 @@ namespace SceneryProfiler
                                     cx.Parameters.Add("parentItem", DbType.String).Value = i.parentItem;
                                     db.ExecuteNonQuery(cx);
                                 }
-                                // One stored item is enough to make the result true. An empty
-                                // Items list leaves it false even though the delete has already
-                                // run.
+                                // One stored item makes the result true unless another item
+                                // failed. An empty Items list leaves it false even though the
+                                // delete has already run.
                                 result = true;
                             }
                             catch (Exception ex)
                             {
                                 Serilog.Log.Error(ex.ToString());
+                                failed = true;
                             }
                         }
                     }
@@ -176,7 +178,7 @@ namespace SceneryProfiler
             {
                 Serilog.Log.Error(e.ToString());
             }
-            return result;
+            return result && !failed;
         }
 
         public bool Exists(String Title)
@@ -221,6 +223,7 @@ namespace SceneryProfiler
                     catch (Exception ex)
                     {
                         Serilog.Log.Error(ex.ToString());
+                        return false;
                     }
 
                 }
@@ -246,11 +249,10 @@ namespace SceneryProfiler
                     catch (Exception ex)
                     {
                         Serilog.Log.Error(ex.ToString());
+                        return false;
                     }
 
                 }
-                // Reached even when the insert or update above threw, since those errors are only
-                // logged; false comes back only from a failure outside them.
                 return true;
             }
             catch (Exception e)

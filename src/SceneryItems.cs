@@ -239,7 +239,11 @@ namespace SceneryProfiler
                     // still reaches 100. For example, Value 3 of Maximum 12 gives (3 / 12) * 100 =
                     // 25. With no sections the loop never runs, so there is no division by zero.
                     int percent = (int)(((double)progress.Value / (double)progress.Maximum) * 100);
-                    progress.ProgressBar.CreateGraphics().DrawString(percent.ToString() + "%", new Font("Arial", (float)8.25, FontStyle.Regular), Brushes.Black, new PointF(progress.Width / 2 - 10, progress.Height / 2 - 7));
+                    using (Graphics graphics = progress.ProgressBar.CreateGraphics())
+                    using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                    {
+                        graphics.DrawString(percent.ToString() + "%", font, Brushes.Black, new PointF(progress.Width / 2 - 10, progress.Height / 2 - 7));
+                    }
                     // The GENERAL section holds no scenery area and is never changed.
                     if (section.SectionName.ToUpper() == "GENERAL")
                     {
@@ -308,8 +312,9 @@ namespace SceneryProfiler
                 // add-on part below leaves the scenery changes already saved.
                 parser.WriteFile(currentSim.sceneryLocation, parsedData);
                 var addOndConfigPath = new List<string>();
-                // Component entries are removed from this XML when an add-on is switched off.
-                var sceneryXmlPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "scenery_add-ons.xml";
+                // Component entries are removed from this XML when an add-on is switched off. Ids
+                // 5, 6 and 7 are Prepar3D V3, V4 and V5, whose add-ons.cfg files are listed below.
+                var sceneryXmlPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V" + (simID - 2) + Path.DirectorySeparatorChar + "scenery_add-ons.xml";
                 switch (simID)
                 {
 
@@ -438,8 +443,10 @@ namespace SceneryProfiler
                                                     {
                                                         // Each scenery component path of the add-on is
                                                         // removed from scenery_add-ons.xml, so the XML's
-                                                        // scenery list no longer holds it.
-                                                        var nodes = sceneryXml.SelectNodes($"//AddOn.SceneryComponent[Path='{node.InnerXml}']");
+                                                        // scenery list no longer holds it. Paths are
+                                                        // compared as text, so an apostrophe or an
+                                                        // ampersand in one still matches.
+                                                        var nodes = sceneryXml.SelectNodes("//AddOn.SceneryComponent").Cast<XmlNode>().Where(c => c.SelectNodes("Path").Cast<XmlNode>().Any(p => p.InnerText == node.InnerText)).ToList();
                                                         foreach (XmlNode n in nodes)
                                                         {
                                                             n.ParentNode.RemoveChild(n);
@@ -489,8 +496,9 @@ namespace SceneryProfiler
                 // text.
                 MessageBox.Show(string.Format(Resources.NotAutorized, currentSim.sceneryLocation, ex.Message));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Error(ex.ToString());
             }
             finally
             {
@@ -637,7 +645,8 @@ namespace SceneryProfiler
 
 
                                     newScenery.Title = theAddOnName.InnerText;
-                                    newScenery.addonTitle = theAddOnDescription.InnerText;
+                                    // AddOn.Description is optional in add-on.xml.
+                                    newScenery.addonTitle = theAddOnDescription?.InnerText ?? string.Empty;
 
                                     // For add-ons, LocalScenery holds the path of add-on.xml, not
                                     // a scenery folder.

@@ -113,7 +113,7 @@ namespace SceneryProfiler
 		{
 			if (str.Contains(Convert.ToChar(0).ToString()))
 			{
-				str = str.Substring(0, str.IndexOf(Convert.ToChar(0).ToString()));
+				str = str.Substring(0, str.IndexOf(Convert.ToChar(0)));
 			}
 
 			return str;

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -67,6 +68,41 @@ namespace SceneryProfiler.Tests
                 Assert.Equal("Addon Scenery", Node(screen, "treeView2", "Airport EGLL").Parent.Text);
                 Assert.Null(Node(screen, "treeView1", "Airport EGLL"));
             }
+        }
+
+        [Fact]
+        public void RemovingKeepsOtherParentsAndCheckedParentsAllLeave()
+        {
+            AddSimulator(3);
+            SaveGroup("Airports");
+            using (var screen = Open(3))
+            {
+                var groupTree = Field<TreeView>(screen, "treeView2");
+                Node(screen, "treeView1", "Airport EGLL").Checked = true;
+                Node(screen, "treeView1", "FTX Central").Checked = true;
+                Field<Button>(screen, "btn_addtoprofile").PerformClick();
+
+                Node(screen, "treeView2", "Airport EGLL").Checked = true;
+                Field<Button>(screen, "btn_removefromprofile").PerformClick();
+                Assert.NotNull(Node(screen, "treeView2", "FTX Central"));
+
+                foreach (TreeNode node in groupTree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Append(n)).ToList())
+                {
+                    node.Checked = true;
+                }
+                Field<Button>(screen, "btn_removefromprofile").PerformClick();
+                Assert.Empty(groupTree.Nodes);
+                Assert.NotNull(Node(screen, "treeView1", "FTX Central"));
+            }
+        }
+
+        [Fact]
+        public void AGroupThatCannotBeStoredIsReportedAndKeepsNoId()
+        {
+            Global.ApplicationDBPath = Path.Combine(Folder, "missing", "SceneryProfiler.db");
+            var group = new SceneryItemGroup { simulatorID = 3, Title = "Airports" };
+            Assert.False(group.Save());
+            Assert.Equal(0, group.SceneryGroupID);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -61,6 +62,25 @@ namespace SceneryProfiler.Tests
             Assert.Equal("Europe West", new Profile(id).name);
             Assert.Equal(new[] { "ORBX!OpenLC Europe", "Airport EGLL" }, new ProfileItems(id).Select(i => i.title));
             Assert.Single(new Profiles(3));
+        }
+
+        [Fact]
+        public void SavingAndDeletingTellWhetherTheDatabaseWasWritten()
+        {
+            AddSimulator(3);
+            Assert.True(new Profile(SaveProfile(3, "Europe")).Delete());
+
+            Global.ApplicationDBPath = Path.Combine(Folder, "missing", "SceneryProfiler.db");
+            var profile = new Profile { SimulatorID = 3, name = "Asia" };
+            Assert.False(profile.Save());
+            Assert.Equal(0, profile.profileID);
+            using (var screen = new ProfileScreen(EditMode.nouveau, 3, 0))
+            {
+                screen.Show();
+                Field<TextBox>(screen, "txtName").Text = "Asia";
+                Field<Button>(screen, "btnOk").PerformClick();
+                Assert.NotEqual(DialogResult.OK, screen.DialogResult);
+            }
         }
     }
 }

@@ -47,7 +47,7 @@ namespace SceneryProfiler.Tests
             string addOnsCfg = Path.Combine(Folder, "config", "Lockheed Martin", "Prepar3D V4", "add-ons.cfg");
             Directory.CreateDirectory(Path.GetDirectoryName(addOnsCfg));
             File.WriteAllText(addOnsCfg,
-                "[Package.0]\nPATH=" + AddOn("wanted", "Wanted Pack", "Scenery") + "\nTITLE=wanted\nACTIVE=false\nREQUIRED=false\n\n" +
+                "[Package.0]\nPATH=" + AddOn("wanted", "Wanted Pack", "Scenery", described: false) + "\nTITLE=wanted\nACTIVE=false\nREQUIRED=false\n\n" +
                 "[Package.1]\nPATH=" + AddOn("other", "Other Pack", "Scenery") + "\nTITLE=other\nACTIVE=true\nREQUIRED=false\n\n" +
                 "[Package.2]\nPATH=" + AddOn("gauges", "Gauge Pack", "Gauges") + "\nTITLE=gauges\nACTIVE=true\nREQUIRED=false\n");
 
@@ -81,13 +81,13 @@ namespace SceneryProfiler.Tests
             Assert.Equal(4, items.Count);
         }
 
-        private string AddOn(string folder, string name, string category)
+        private string AddOn(string folder, string name, string category, bool described = true)
         {
             string path = Path.Combine(Folder, folder);
             Directory.CreateDirectory(path);
             File.WriteAllText(Path.Combine(path, "add-on.xml"),
-                "<SimBase.Document Type=\"AddOnXml\" version=\"4,0\"><AddOn.Name>" + name + "</AddOn.Name><AddOn.Description>" + name +
-                "</AddOn.Description><AddOn.Component><Category>" + category + "</Category><Path>Scenery</Path></AddOn.Component></SimBase.Document>");
+                "<SimBase.Document Type=\"AddOnXml\" version=\"4,0\"><AddOn.Name>" + name + "</AddOn.Name>" +
+                (described ? "<AddOn.Description>" + name + "</AddOn.Description>" : "") + "<AddOn.Component><Category>" + category + "</Category><Path>Scenery</Path></AddOn.Component></SimBase.Document>");
             return path;
         }
     }
