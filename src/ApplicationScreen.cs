@@ -66,10 +66,10 @@ namespace SceneryProfiler
 			this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.About_HelpButtonClicked);
 			// The help file is chosen from the UI culture, uppercased. For example "fr" gives
 			// "Scenery Profiler Help_FR.chm".
-			string count = System.Threading.Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName.ToUpper();
-			string _fileName = string.Format("Scenery Profiler Help_{0}.chm", count);
-			HTMLHelpClass.HelpNamespace = HTMLHelpClass.GetLocalHelpFileName(_fileName);
-			this.helpProvider1.HelpNamespace = HTMLHelpClass.GetLocalHelpFileName(_fileName);
+			string language = Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName.ToUpper();
+			string fileName = string.Format("Scenery Profiler Help_{0}.chm", language);
+			HTMLHelpClass.HelpNamespace = HTMLHelpClass.GetLocalHelpFileName(fileName);
+			this.helpProvider1.HelpNamespace = HTMLHelpClass.GetLocalHelpFileName(fileName);
 
 			this.LoadInitialList();
 
@@ -347,10 +347,10 @@ namespace SceneryProfiler
 			Options opt = new Options();
 			try
 			{
-				ProfileItems ItemsTemp = new ProfileItems((int)item.Tag);
+				ProfileItems profileItems = new ProfileItems((int)item.Tag);
 				SceneryItems items = new SceneryItems(Global.currentSimID);
 
-				items.setSceneryCfgContent(this.languageBar.toolStripProgressBar, ItemsTemp, Global.currentSimID);
+				items.setSceneryCfgContent(this.languageBar.toolStripProgressBar, profileItems, Global.currentSimID);
 				
 				// openFSUIPC sets Global.isSimRunning, which decides every branch below.
 				openFSUIPC();
@@ -359,7 +359,7 @@ namespace SceneryProfiler
 					// Defaults to Yes, so when opt.refreshim is set the refresh runs without
 					// asking.
 					DialogResult dlr = DialogResult.Yes;
-					if ((Global.isSimRunning == true))
+					if (Global.isSimRunning)
 					{
 						if (!opt.refreshim)
 						{
@@ -368,7 +368,7 @@ namespace SceneryProfiler
 						if (dlr == DialogResult.Yes)
 						{
 							// Ids 6 and 7 are restarted instead of receiving the refresh control.
-							if ((Global.currentSimID == 6 || Global.currentSimID == 7))
+							if (Global.currentSimID == 6 || Global.currentSimID == 7)
 							{
 								dlr = MessageBox.Show(this, SceneryProfiler.Properties.Resources.restartSim, SceneryProfiler.Properties.Resources.SimulatorRunning, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 								if (dlr == DialogResult.Yes)
@@ -401,9 +401,9 @@ namespace SceneryProfiler
 					else if (opt.launchSimulator)
 					{
 						string path = Global.Simulators.First(s => s.id == Global.currentSimID).appPath;
-						Process fsxProcess = new Process();
-						fsxProcess.StartInfo.FileName = path;
-						fsxProcess.Start();
+						Process simulatorProcess = new Process();
+						simulatorProcess.StartInfo.FileName = path;
+						simulatorProcess.Start();
 					}
 
 				}
@@ -443,9 +443,9 @@ namespace SceneryProfiler
 				{
 					// The profile's items are cleared and saved before the profile itself is
 					// deleted. The row is removed from the list without reloading it.
-					ProfileItems ItemsTemp = new ProfileItems((int)item.Tag);
-					ItemsTemp.Clear();
-					ItemsTemp.Save(languageBar.toolStripProgressBar);
+					ProfileItems profileItems = new ProfileItems((int)item.Tag);
+					profileItems.Clear();
+					profileItems.Save(languageBar.toolStripProgressBar);
 
 					Profile prof = new Profile((int)item.Tag);
 					prof.Delete();
@@ -484,7 +484,7 @@ namespace SceneryProfiler
 			this.listView1.SuspendLayout();
 			this.listView1.Items.Clear();
 			ListViewItem item = new ListViewItem("..");
-			item.Tag = (-1);
+			item.Tag = -1;
 			item.ImageIndex = 3;
 			this.listView1.Items.Add(item);
 			profilesMenuItem.Visible = true;
