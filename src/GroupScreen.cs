@@ -86,12 +86,12 @@ namespace SceneryProfiler
             // first.
             groupListBox.DataSource = null;
             groupListBox.Items.Clear();
-            SceneryGroupList profileMembers = new SceneryGroupList(simID);
+            SceneryGroupList sceneryGroups = new SceneryGroupList(simID);
 
-            if (profileMembers.Count > 0)
+            if (sceneryGroups.Count > 0)
             {
                 var bindData = new Dictionary<int, string>();
-                foreach (SceneryItemGroup item in profileMembers)
+                foreach (SceneryItemGroup item in sceneryGroups)
                 {
                     if (!bindData.Keys.Contains(item.SceneryGroupID))
                     {
@@ -208,10 +208,10 @@ namespace SceneryProfiler
 
             cleanTree();
 
-            foreach (var continennt in countryNodes)
+            foreach (var countryNode in countryNodes)
             {
-                continennt.Value.Expand();
-                treeView1.Nodes.Add(continennt.Value);
+                countryNode.Value.Expand();
+                treeView1.Nodes.Add(countryNode.Value);
             }
 
             treeView1.ExpandAll();
@@ -230,10 +230,10 @@ namespace SceneryProfiler
             {
                 // Only the first match is removed. With duplicate titles, the others stay in the
                 // available tree.
-                TreeNode[] txt = treeView1.Nodes.Find(group.Title, true);
-                if (txt.Length > 0)
+                TreeNode[] nodes = treeView1.Nodes.Find(group.Title, true);
+                if (nodes.Length > 0)
                 {
-                    txt[0].Remove();
+                    nodes[0].Remove();
                 }
             }
         }
@@ -256,20 +256,19 @@ namespace SceneryProfiler
 
             SceneryItemGroup sceneryItemGroup = new SceneryItemGroup(((KeyValuePair<int, string>)groupListBox.SelectedItem).Key);
 
-            TreeNode[] txt = new TreeNode[0];
             treeView2.Nodes.Clear();
             foreach (SceneryListItemGroup group in sceneryItemGroup.Items)
             {
                 // The group tree has two levels. Each item's parentItem becomes a top node, found
                 // by key or created once, and its title becomes a child.
-                txt = treeView2.Nodes.Find(group.parentItem, true);
-                if (txt.Length == 0)
+                TreeNode[] parentNodes = treeView2.Nodes.Find(group.parentItem, true);
+                if (parentNodes.Length == 0)
                 {
                     treeView2.Nodes.Add(group.parentItem, group.parentItem).Nodes.Add(group.Title, group.Title);
                 }
                 else
                 {
-                    txt[0].Nodes.Add(group.Title, group.Title);
+                    parentNodes[0].Nodes.Add(group.Title, group.Title);
                 }
                 //remove used items
                 TreeNode[] nodes = treeView1.Nodes.Find(group.Title, true);
@@ -296,20 +295,20 @@ namespace SceneryProfiler
                 try
                 {
                     int groupID = ((KeyValuePair<int, string>)groupListBox.SelectedItem).Key;
-                    var sqL = new SQLiteDatabase(Global.ApplicationDBPath);
+                    var database = new SQLiteDatabase(Global.ApplicationDBPath);
                     string sqlCommand = "DELETE FROM SceneryListItems WHERE SceneryGroupID = " + groupID;
                     using (var cmd = new SQLiteCommand())
                     {
                         cmd.CommandText = sqlCommand;
                         cmd.CommandType = System.Data.CommandType.Text;
-                        sqL.ExecuteNonQuery(cmd);
+                        database.ExecuteNonQuery(cmd);
                     }
                     sqlCommand = "DELETE FROM SceneryItemGroup WHERE SceneryGroupID = " + groupID;
                     using (var cmd = new SQLiteCommand())
                     {
                         cmd.CommandText = sqlCommand;
                         cmd.CommandType = System.Data.CommandType.Text;
-                        sqL.ExecuteNonQuery(cmd);
+                        database.ExecuteNonQuery(cmd);
                     }
                     Groups.RemoveAt(groupListBox.SelectedIndex);
                 }
@@ -337,9 +336,9 @@ namespace SceneryProfiler
         /// </summary>
         private bool hasCheckedNodes(TreeNode tSource)
         {
-            foreach (var node in tSource.Nodes)
+            foreach (TreeNode node in tSource.Nodes)
             {
-                if (((TreeNode)node).Checked) return true;
+                if (node.Checked) return true;
             }
             return false;
         }
@@ -390,7 +389,7 @@ namespace SceneryProfiler
                 }
             }
             // OK needs a selected group name and at least one node in the group tree.
-            btnOk.Enabled = !string.IsNullOrWhiteSpace(groupListBox.Text) && ((TreeView)treeView2).Nodes.Count > 0;
+            btnOk.Enabled = !string.IsNullOrWhiteSpace(groupListBox.Text) && treeView2.Nodes.Count > 0;
         }
 
         private void RemoveFromSelection(TreeNode tSource, TreeNodeCollection tDest)
@@ -405,7 +404,7 @@ namespace SceneryProfiler
                     TreeNode node = tSource.Nodes[i];
                     if (node.Checked)
                     {
-                        if (((TreeView)treeView1).Nodes.Find(node.Text, true).Length == 0)
+                        if (treeView1.Nodes.Find(node.Text, true).Length == 0)
                         {
                             TreeNode aNode;
                             var nodes = treeView1.Nodes.Find(tSource.Text, true);
@@ -435,10 +434,10 @@ namespace SceneryProfiler
 
         private void btn_removefromprofile_Click(object sender, EventArgs e)
         {
-            if (((TreeView)treeView2).Nodes.Count == 0)
+            if (treeView2.Nodes.Count == 0)
                 return;
             // A copy is enumerated, since RemoveFromSelection removes checked parents from the tree.
-            foreach (TreeNode treeNode in ((TreeView)treeView2).Nodes.Cast<TreeNode>().ToList())
+            foreach (TreeNode treeNode in treeView2.Nodes.Cast<TreeNode>().ToList())
             {
                 if (treeNode.Checked || hasCheckedNodes(treeNode))
                 {
@@ -446,18 +445,18 @@ namespace SceneryProfiler
                 }
             }
             // The tree is cleared only once no parent has items left.
-            if (!((TreeView)treeView2).Nodes.Cast<TreeNode>().Any(n => n.Nodes.Count > 0))
+            if (!treeView2.Nodes.Cast<TreeNode>().Any(n => n.Nodes.Count > 0))
             {
-                ((TreeView)treeView2).Nodes.Clear();
+                treeView2.Nodes.Clear();
             }
-            btnOk.Enabled = !string.IsNullOrWhiteSpace(groupListBox.Text) && ((TreeView)treeView2).Nodes.Count > 0;
+            btnOk.Enabled = !string.IsNullOrWhiteSpace(groupListBox.Text) && treeView2.Nodes.Count > 0;
         }
 
         private void btnOk_Click(object sender, EventArgs e)
         {
             // With an empty group tree nothing is written, so the stored items of the group stay
             // as they were.
-            if (((TreeView)treeView2).Nodes.Count > 0)
+            if (treeView2.Nodes.Count > 0)
             {
                 KeyValuePair<int, string> item = (KeyValuePair<int, string>)groupListBox.SelectedItem;
                 int groupID = item.Key;
@@ -544,7 +543,7 @@ namespace SceneryProfiler
                 try
                 {
                     int groupID = ((KeyValuePair<int, string>)groupListBox.SelectedItem).Key;
-                    var sqL = new SQLiteDatabase(Global.ApplicationDBPath);
+                    var database = new SQLiteDatabase(Global.ApplicationDBPath);
                     // Items are deleted before their group row, so a failure between the two
                     // statements leaves the group row in place.
                     string sqlCommand = "DELETE FROM SceneryListItems WHERE SceneryGroupID = " + groupID;
@@ -552,14 +551,14 @@ namespace SceneryProfiler
                     {
                         cmd.CommandText = sqlCommand;
                         cmd.CommandType = System.Data.CommandType.Text;
-                        sqL.ExecuteNonQuery(cmd);
+                        database.ExecuteNonQuery(cmd);
                     }
                     sqlCommand = "DELETE FROM SceneryItemGroup WHERE SceneryGroupID = " + groupID;
                     using (var cmd = new SQLiteCommand())
                     {
                         cmd.CommandText = sqlCommand;
                         cmd.CommandType = System.Data.CommandType.Text;
-                        sqL.ExecuteNonQuery(cmd);
+                        database.ExecuteNonQuery(cmd);
                     }
                     // Removing from the binding source drops the entry from the list box. After a
                     // failure the error is only logged and the entry stays.
