@@ -66,13 +66,11 @@ namespace SceneryProfiler
         public bool Save(ToolStripProgressBar progress)
         {
             bool success;
-            int percentage;
 
             success = false;
             if(this.Count == 0)
                 return true;
 
-            percentage = 0;
             SQLiteDatabase myDB = new SQLiteDatabase(Global.ApplicationDBPath);
             string deleteQuery = string.Format("DELETE FROM profileItems WHERE profileID = {0}", this.First().profileID);
 
@@ -83,7 +81,6 @@ namespace SceneryProfiler
                 try
                 {
                     myDB.ExecuteNonQuery(cmd);
-                    percentage = 1;
 
                     // write the current profile to the database
                     // add each item to the table
@@ -93,8 +90,6 @@ namespace SceneryProfiler
                         // and the method still returns true.
                         try
                         {
-                            percentage = percentage + 1;
-
                             string query = @"INSERT INTO profileItems (profileID, title) VALUES (@profileID, @title)";
 
                             using (SQLiteCommand m_dbCmd = new SQLiteCommand(query))
@@ -112,9 +107,9 @@ namespace SceneryProfiler
                             // Percent of the bar's own range; for example, Value 30 of Maximum 120
                             // gives 25. The caller sets Maximum, and this loop steps by one per
                             // item.
-                            int percent = (int)(((double)progress.Value / (double)progress.Maximum) * 100);
+                            int percent = (int)((double)progress.Value / progress.Maximum * 100);
                             using (Graphics graphics = progress.ProgressBar.CreateGraphics())
-                            using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                            using (Font font = new Font("Arial", 8.25f, FontStyle.Regular))
                             {
                                 graphics.DrawString(percent.ToString() + "%",
                                     font,

@@ -71,9 +71,9 @@ namespace SceneryProfiler
             try
             {
                 var parser = new FileIniDataParser();
-                var addondParser = new FileIniDataParser();
+                var addOnParser = new FileIniDataParser();
 
-                List<string> addOndConfigPath = new List<string>();
+                List<string> addOnConfigs = new List<string>();
                 // IDs 5, 6 and 7 select the V3, V4 and V5 folders under roaming, local and common
                 // application data. Any other ID yields no add-on files, and only scenery.cfg is
                 // changed.
@@ -82,23 +82,23 @@ namespace SceneryProfiler
 
                     case 5:
 
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
 
                         break;
                     case 6:
 
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
 
                         break;
                     case 7:
 
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
 
                         break;
 
@@ -131,11 +131,11 @@ namespace SceneryProfiler
                         // Each add-on item triggers a full pass over every add-on config. Every
                         // add-on with a Scenery component is activated, not only this item's, and
                         // each existing file is rewritten once per add-on item.
-                        foreach (var confPath in addOndConfigPath)
+                        foreach (var confPath in addOnConfigs)
                         {
                             if (File.Exists(confPath))
                             {
-                                var addonParsedData = addondParser.ReadFile(confPath);
+                                var addonParsedData = addOnParser.ReadFile(confPath);
 
                                 foreach (var section in addonParsedData.Sections)
                                 {
@@ -152,9 +152,9 @@ namespace SceneryProfiler
                                             addonXml.Load(addOnXmlFile);
 
                                             var addOnNodes = addonXml.SelectNodes("//AddOn.Component");
-                                            foreach (var addOnNode in addOnNodes)
+                                            foreach (XmlNode addOnNode in addOnNodes)
                                             {
-                                                var addOnNodeCategory = ((XmlNode)addOnNode).SelectSingleNode("Category");
+                                                var addOnNodeCategory = addOnNode.SelectSingleNode("Category");
                                                 if (addOnNodeCategory != null && addOnNodeCategory.InnerText == "Scenery")
                                                 {
                                                     try
@@ -190,7 +190,7 @@ namespace SceneryProfiler
                                 }
 
                                 // The file is written back even when no section changed.
-                                addondParser.WriteFile(confPath, addonParsedData);
+                                addOnParser.WriteFile(confPath, addonParsedData);
                             }
                         }
                     }
@@ -222,7 +222,7 @@ namespace SceneryProfiler
             try
             {
                 var parser = new FileIniDataParser();
-                var addondParser = new FileIniDataParser();
+                var addOnParser = new FileIniDataParser();
                 var options = new Options();
                 var parsedData = parser.ReadFile(currentSim.sceneryLocation);
 
@@ -238,9 +238,9 @@ namespace SceneryProfiler
                     // The count includes the GENERAL section and every skipped section, so the bar
                     // still reaches 100. For example, Value 3 of Maximum 12 gives (3 / 12) * 100 =
                     // 25. With no sections the loop never runs, so there is no division by zero.
-                    int percent = (int)(((double)progress.Value / (double)progress.Maximum) * 100);
+                    int percent = (int)((double)progress.Value / progress.Maximum * 100);
                     using (Graphics graphics = progress.ProgressBar.CreateGraphics())
-                    using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                    using (Font font = new Font("Arial", 8.25f, FontStyle.Regular))
                     {
                         graphics.DrawString(percent.ToString() + "%", font, Brushes.Black, new PointF(progress.Width / 2 - 10, progress.Height / 2 - 7));
                     }
@@ -311,7 +311,7 @@ namespace SceneryProfiler
                 // scenery.cfg is written before any add-on file is touched, so a failure in the
                 // add-on part below leaves the scenery changes already saved.
                 parser.WriteFile(currentSim.sceneryLocation, parsedData);
-                var addOndConfigPath = new List<string>();
+                var addOnConfigs = new List<string>();
                 // Component entries are removed from this XML when an add-on is switched off. Ids
                 // 5, 6 and 7 are Prepar3D V3, V4 and V5, whose add-ons.cfg files are listed below.
                 var sceneryXmlPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V" + (simID - 2) + Path.DirectorySeparatorChar + "scenery_add-ons.xml";
@@ -320,23 +320,23 @@ namespace SceneryProfiler
 
                     case 5:
 
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V3" + Path.DirectorySeparatorChar + "add-ons.cfg");
 
                         break;
                     case 6:
 
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V4" + Path.DirectorySeparatorChar + "add-ons.cfg");
 
                         break;
                     case 7:
 
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
-                        addOndConfigPath.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
+                        addOnConfigs.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Lockheed Martin" + Path.DirectorySeparatorChar + "Prepar3D V5" + Path.DirectorySeparatorChar + "add-ons.cfg");
 
                         break;
 
@@ -356,17 +356,17 @@ namespace SceneryProfiler
                 }
 
 
-                foreach (var confPath in addOndConfigPath)
+                foreach (var confPath in addOnConfigs)
                 {
                     if (File.Exists(confPath))
                     {
-                        parsedData = addondParser.ReadFile(confPath);
+                        parsedData = addOnParser.ReadFile(confPath);
                         foreach (var section in parsedData.Sections)
                         {
                             string theAddOnName;
                             string addOnXmlPath = string.Empty;
                             string theAddOnDescription = string.Empty;
-                            string theAddOnProductId = string.Empty;
+                            string theAddOnTitle = string.Empty;
                             bool isActive = false;
                             bool isRequired = false;
                             foreach (var key in section.Keys)
@@ -385,7 +385,7 @@ namespace SceneryProfiler
                                         isRequired = (key.Value.ToLower() == "true");
                                         break;
                                     case "title":
-                                        theAddOnProductId = key.Value;
+                                        theAddOnTitle = key.Value;
                                         break;
                                 }
 
@@ -430,14 +430,14 @@ namespace SceneryProfiler
                                     // state.
                                     if (isActive)
                                     {
-                                        var items1 = addOnXml.SelectNodes("//AddOn.Component[Category='Scenery']/Path");
-                                        if (items1.Count > 0)
+                                        var sceneryPaths = addOnXml.SelectNodes("//AddOn.Component[Category='Scenery']/Path");
+                                        if (sceneryPaths.Count > 0)
                                         {
                                             section.Keys.First(p => p.KeyName.ToLower() == "active").Value = "false";
-                                            // desactivate
+                                            // deactivate
                                             if (sceneryXml != null)
                                             {
-                                                foreach (XmlNode node in items1)
+                                                foreach (XmlNode node in sceneryPaths)
                                                 {
                                                     try
                                                     {
@@ -469,7 +469,7 @@ namespace SceneryProfiler
                                 }
 
 
-                                addondParser.WriteFile(confPath, parsedData);
+                                addOnParser.WriteFile(confPath, parsedData);
                             }
                         }
 
