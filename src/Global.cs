@@ -1,10 +1,4 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
-using System.Data.SQLite;
-using FSUIPC;
-using System.Runtime.Remoting.Lifetime;
-using System.Runtime.Remoting.Messaging;
-using Microsoft.Win32;
 using System;
 using System.IO;
 

@@ -125,8 +125,8 @@ namespace SceneryProfiler
                     SQLiteParameter keepOrbxP = m_dbCmd.Parameters.Add("keepOrbXAlive", System.Data.DbType.Boolean);
                     keepOrbxP.Value = keepOrbXAlive;
 
-                    SQLiteParameter keepFSXP = m_dbCmd.Parameters.Add("keepFTXAlive", System.Data.DbType.Boolean);
-                    keepFSXP.Value = keepFTXAlive;
+                    SQLiteParameter keepFTXP = m_dbCmd.Parameters.Add("keepFTXAlive", System.Data.DbType.Boolean);
+                    keepFTXP.Value = keepFTXAlive;
 
                     SQLiteParameter launchSimulatorP = m_dbCmd.Parameters.Add("launchSimulator", System.Data.DbType.Boolean);
                     launchSimulatorP.Value = launchSimulator;

@@ -24,10 +24,10 @@ namespace SceneryProfiler
                     string[] values = rk.GetValueNames();
                     // CompareTo is case-sensitive and culture-based, so a value name that differs
                     // only in case is not matched.
-                    foreach (string value1 in values)
+                    foreach (string valueName in values)
                     {
                         // incase you dont have the key then return empty
-                        if (value1.CompareTo(val) == 0)
+                        if (valueName.CompareTo(val) == 0)
                         {
                             // Key and value is matched return value 
                             value = rk.GetValue(val).ToString();
@@ -57,10 +57,10 @@ namespace SceneryProfiler
                 {
                     // Get All the values 
                     string[] values = rk.GetValueNames();
-                    foreach (string value1 in values)
+                    foreach (string valueName in values)
                     {
                         // incase you dont have the key then return empty
-                        if (value1.CompareTo(val) == 0)
+                        if (valueName.CompareTo(val) == 0)
                         {
                             // Key and value is matched return value 
                             value = rk.GetValue(val).ToString();
